@@ -126,7 +126,7 @@ public class SceneResetter : MonoBehaviour
             Scp966Ref.isAct = false;
             TeleportRef.isAct = false;
             FollowerRef.isAct = false;
-            FollowerRef.std = 1;
+            FollowerRef.State = 1;
             FollowerRef.isat = false;
             OldManRef.isAct = false;
             OldManRef.ActivateTimer = 0;

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MtfTeleport : MonoBehaviour
+{
+    public bool isAct;
+
+    public void reset()
+    {
+        isAct = false;
+    }
+}

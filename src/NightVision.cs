@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class NightVision : MonoBehaviour
+{
+    public bool isAct;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RoomDoorCounter : MonoBehaviour
+{
+    public int rdcact;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Scp966Ai : MonoBehaviour
+{
+    public bool isAct;
+}

@@ -1,0 +1,112 @@
+// Stand-in of the Unity engine: objects, components and the scene's object list.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        public virtual string name { get; set; }
+
+        /// <summary>Copies a game object with all its components into the scene.</summary>
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+        {
+            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            var copy = new GameObject(source.name) { tag = source.tag };
+            copy.activeSelf = source.activeSelf;
+            copy.components.Clear();
+            foreach (var c in source.components)
+            {
+                var clone = (Component)c.Copy();
+                clone.gameObject = copy;
+                copy.components.Add(clone);
+            }
+            copy.transform.parent = parent;
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
+            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+        }
+
+        public static void Destroy(Object obj)
+        {
+            if (obj is GameObject g) { g.destroyed = true; Engine.objects.Remove(g); }
+            else if (obj is Component c) c.gameObject.components.Remove(c);
+        }
+
+        internal object Copy() => MemberwiseClone();
+    }
+
+    public class GameObject : Object
+    {
+        internal List<Component> components = new List<Component>();
+        internal bool awake, destroyed;
+        public string tag = "Untagged";
+        public bool activeSelf { get; internal set; } = true;
+        public Transform transform => (Transform)components[0];
+        public GameObject gameObject => this;
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            components.Add(new Transform { gameObject = this });
+            Engine.objects.Add(this);
+        }
+
+        public void SetActive(bool value)
+        {
+            if (activeSelf == value) return;
+            activeSelf = value;
+            Engine.Say(name + (value ? " shown" : " hidden"));
+        }
+
+        /// <summary>The first active object in the scene with this name, or null.</summary>
+        public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
+
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+
+        public T AddComponent<T>() where T : Component, new()
+        {
+            var c = new T { gameObject = this };
+            components.Add(c);
+            return c;
+        }
+
+        /// <summary>Calls the named method, private ones too, on each of this object's components.</summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            foreach (var c in components.ToList()) Engine.Call(c, methodName, value);
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject;
+        public Transform transform => gameObject.transform;
+        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public Component GetComponent(Type type) => gameObject.GetComponent(type);
+    }
+
+    public class Behaviour : Component { }
+
+    public class MonoBehaviour : Behaviour { }
+
+    /// <summary>Position follows the parent's; no rotation is applied to children or Translate.</summary>
+    public class Transform : Component
+    {
+        public Transform parent;
+        public Quaternion rotation = Quaternion.identity;
+        Vector3 local;
+
+        public Vector3 position
+        {
+            get => parent == null ? local : parent.position + local;
+            set => local = parent == null ? value : value - parent.position;
+        }
+
+        public void Translate(Vector3 translation) => position += translation;
+    }
+}
