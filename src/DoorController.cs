@@ -183,7 +183,6 @@ public class DoorController : MonoBehaviour
                             }
                         }
                     }
-                    // Closing a card door plays the open clip, not close.
                     if (card == true)
                     {
                         if (lib.item1 >= RequiredLevel && lib.item1 <= 6 || lib.item2 >= RequiredLevel && lib.item2 <= 6)
@@ -191,7 +190,7 @@ public class DoorController : MonoBehaviour
                             audio = GetComponent<AudioSource>();
                             audio.PlayOneShot(impact, 0.7f);
                             audio = GetComponent<AudioSource>();
-                            audio.PlayOneShot(open, 0.7f);
+                            audio.PlayOneShot(close, 0.7f);
                             GetComponent<Animator>().SetBool("isopen", false);
                             togg = false;
                         }

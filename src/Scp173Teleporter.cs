@@ -97,6 +97,7 @@ public class Scp173Teleporter : MonoBehaviour
                  {
                    bl.todo = 0;
                    dtyp = 1;
+                   time = 0;
                    d1live.SetActive(false);
                    d2live.SetActive(false);
                    DoorOneDead.SetActive(true);
@@ -114,8 +115,7 @@ public class Scp173Teleporter : MonoBehaviour
                  s.SetActive(false);
                  j.SetActive(false);
                  plydis = Vector3.Distance(ply.position, this.transform.position);
-                 // The shared time counter is never reset between stages 1 and 2, so stage 2 ends
-                 // on its first frame when time is already 70 or more.
+                 // Each stage counts its wait from 0.
                  time++;
                  if (time >= 70)
                  {
@@ -123,6 +123,7 @@ public class Scp173Teleporter : MonoBehaviour
                    audio = GetComponent<AudioSource>();
                    audio.PlayOneShot(impact2, 0.7f);
                    dtyp = 2;
+                   time = 0;
                  }
                }
                else if (dtyp == 2)
