@@ -12,14 +12,19 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        Dictionary<string, bool> bools = new Dictionary<string, bool>(), shown = new Dictionary<string, bool>();
 
         public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
+        public void SetBool(string name, bool value) => bools[name] = value;
 
-        public void SetBool(string name, bool value)
+        internal override void Report()
         {
-            if (GetBool(name) != value) Engine.Say(this.name + " animator " + name + " " + value);
-            bools[name] = value;
+            foreach (var b in bools)
+            {
+                shown.TryGetValue(b.Key, out bool was);
+                if (was != b.Value) Engine.Say(name + " animator " + b.Key + " " + b.Value);
+            }
+            shown = new Dictionary<string, bool>(bools);
         }
 
         public void Play(string stateName, int layer, float normalizedTime) => Engine.Say(name + " animator plays " + stateName);
@@ -44,16 +49,13 @@ namespace UnityEngine.UI
 {
     public class Text : MonoBehaviour
     {
-        string value = "";
+        public string text = "";
+        string shown = "";
 
-        public string text
+        internal override void Report()
         {
-            get => value;
-            set
-            {
-                if (this.value != value) Engine.Say(name + " text \"" + value + "\"");
-                this.value = value;
-            }
+            if (shown != text) Engine.Say(name + " text \"" + text + "\"");
+            shown = text;
         }
     }
 }

@@ -31,7 +31,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Awake then Start for objects active for the first time, then FixedUpdate, the
-        /// physics step and Update for the components of active objects.
+        /// physics step and Update for the components of active objects; then what changed is shown.
         /// </summary>
         public static void Frame()
         {
@@ -44,6 +44,13 @@ namespace UnityEngine
             foreach (var body in live.Where(o => o.activeSelf).Select(o => o.GetComponent<Rigidbody2D>()))
                 if (body != null && body.simulated) body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             Each(live, "Update");
+            Report();
+        }
+
+        /// <summary>Says which objects, animator switches and texts differ from when last said.</summary>
+        public static void Report()
+        {
+            foreach (var o in objects.ToList()) o.Report();
         }
 
         public static void Run(int frames)

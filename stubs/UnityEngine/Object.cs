@@ -40,7 +40,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal List<Component> components = new List<Component>();
-        internal bool awake, destroyed;
+        internal bool awake, destroyed, shown = true;
         public string tag = "Untagged";
         public bool activeSelf { get; internal set; } = true;
         public Transform transform => (Transform)components[0];
@@ -53,11 +53,13 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public void SetActive(bool value)
+        public void SetActive(bool value) => activeSelf = value;
+
+        internal void Report()
         {
-            if (activeSelf == value) return;
-            activeSelf = value;
-            Engine.Say(name + (value ? " shown" : " hidden"));
+            if (shown != activeSelf) Engine.Say(name + (activeSelf ? " shown" : " hidden"));
+            shown = activeSelf;
+            foreach (var c in components) c.Report();
         }
 
         /// <summary>The first active object in the scene with this name, or null.</summary>
@@ -65,6 +67,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -88,6 +91,7 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
+        internal virtual void Report() { }
     }
 
     public class Behaviour : Component { }
