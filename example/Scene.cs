@@ -428,7 +428,7 @@ public static class Scene
         es.oldMan = old;
         es.scp966Ai = ai966;
         es.light = light; es.light1 = light1; es.light2 = light2; es.eyeObject = eye;
-        es.vinetka = vignette;
+        es.vinetka = Obj("endVignette");
         es.panel1 = Obj("endPanel1"); es.panel2 = Obj("endPanel2"); es.panel3 = Obj("endPanel3");
         es.panel4 = Obj("endPanel4"); es.panel5 = Obj("endPanel5");
         es.posl = guardStartL; es.posr = guardStartR;
