@@ -10,31 +10,28 @@ namespace UnityEngine
         public virtual string name { get; set; }
 
         /// <summary>Copies a game object with all its components into the scene.</summary>
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
-            var copy = new GameObject(source.name) { tag = source.tag };
-            copy.activeSelf = source.activeSelf;
+            var copy = new GameObject(original.name) { tag = original.tag };
+            copy.activeSelf = original.activeSelf;
             copy.components.Clear();
-            foreach (var c in source.components)
+            foreach (var c in original.components)
             {
-                var clone = (Component)c.Copy();
+                var clone = (Component)c.MemberwiseClone();
                 clone.gameObject = copy;
                 copy.components.Add(clone);
             }
             copy.transform.parent = parent;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+            return copy;
         }
 
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
-            if (obj is GameObject g) { g.destroyed = true; Engine.objects.Remove(g); }
-            else if (obj is Component c) c.gameObject.components.Remove(c);
+            obj.destroyed = true;
+            Engine.objects.Remove(obj);
         }
-
-        internal object Copy() => MemberwiseClone();
     }
 
     public class GameObject : Object
@@ -44,7 +41,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; internal set; } = true;
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
@@ -87,10 +83,9 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public string tag => gameObject.tag;
+        public override string name => gameObject.name;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         internal virtual void Report() { }
     }
 

@@ -27,7 +27,6 @@ namespace UnityEngine
 
         public static int GetInt(string key) => Keys().TryGetValue(key, out int value) ? value : 0;
         public static void SetInt(string key, int value) => Keys()[key] = value;
-        public static void DeleteAll() => keys = new Dictionary<string, int>();
 
         public static void Save()
         {
