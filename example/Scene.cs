@@ -213,38 +213,32 @@ public static class Scene
         doorSet.door2.card = true;
         doorSet.door2.RequiredLevel = 3;
 
-        // The guards, tagged mtf.
-        var guardR = Touchable("guardR", 2, "mtf");
-        guardR.AddComponent<Animator>();
-        guardR.AddComponent<AudioSource>();
-        var gr = guardR.AddComponent<MtfRightGuard>();
-        gr.MtfSquadState = squad;
-        gr.ply = ply; gr.plyl = plyl.transform; gr.plyr = plyr.transform;
-        gr.mind = Label("guardRText");
-        gr.lang = lang;
-        gr.tp = tp;
-        gr.pos = guardStartR; gr.posl = guardStartL; gr.MtfOrigin = guardStartR;
-        gr.stats = st;
-        gr.eff = eff;
-        gr.d25 = d25; gr.d26 = d26; gr.d1s = d1s; gr.d2s = d2s;
-        gr.impact = Clip("impact"); gr.impact2 = Clip("impact2"); gr.impact3 = Clip("impact3");
-        gr.door = startDoor;
-        var guardL = Touchable("guardL", -2, "mtf");
-        guardL.AddComponent<Animator>();
-        guardL.AddComponent<AudioSource>();
-        var gl = guardL.AddComponent<MtfLeftGuard>();
-        gl.MtfSquadState = squad;
+        // The guards, tagged mtf; both hold the same fields but for their start points.
+        T Guard<T>(string name, float x, Transform start) where T : Component, new()
+        {
+            var o = Touchable(name, x, "mtf");
+            o.AddComponent<Animator>();
+            o.AddComponent<AudioSource>();
+            var g = o.AddComponent<T>();
+            dynamic h = g;
+            h.MtfSquadState = squad;
+            h.ply = ply; h.plyl = plyl.transform; h.plyr = plyr.transform;
+            h.mind = Label(name + "Text");
+            h.lang = lang;
+            h.tp = tp;
+            h.pos = start; h.MtfOrigin = start;
+            h.stats = st;
+            h.eff = eff;
+            h.d25 = d25; h.d26 = d26; h.d1s = d1s; h.d2s = d2s;
+            h.impact = Clip("impact"); h.impact2 = Clip("impact2"); h.impact3 = Clip("impact3");
+            h.door = startDoor;
+            return g;
+        }
+        var gr = Guard<MtfRightGuard>("guardR", 2, guardStartR);
+        gr.posl = guardStartL;
+        var gl = Guard<MtfLeftGuard>("guardL", -2, guardStartL);
+        gl.posr = guardStartR;
         gl.MtfRightState = gr;
-        gl.tp = tp;
-        gl.lang = lang;
-        gl.ply = ply; gl.plyl = plyl.transform; gl.plyr = plyr.transform;
-        gl.pos = guardStartL; gl.posr = guardStartR; gl.MtfOrigin = guardStartL;
-        gl.mind = Label("guardLText");
-        gl.stats = st;
-        gl.eff = eff;
-        gl.d25 = d25; gl.d26 = d26; gl.d1s = d1s; gl.d2s = d2s;
-        gl.impact = Clip("impact"); gl.impact2 = Clip("impact2"); gl.impact3 = Clip("impact3");
-        gl.door = startDoor;
 
         // SCP-106 and the trail prefab it leaves; a prefab is not part of the scene.
         var scp106 = Obj("SCP106", 0, -100);
@@ -327,29 +321,23 @@ public static class Scene
             h.impact = Clip("impact");
         }
 
-        // The three slot buttons.
-        var slot1 = Obj("slot1");
-        slot1.AddComponent<AudioSource>();
-        var s1 = slot1.AddComponent<ItemSlot1Handler>();
-        s1.lib = lib;
-        s1.card1 = keycards[0]; s1.card2 = keycards[1]; s1.card3 = keycards[2];
-        s1.card4 = keycards[3]; s1.card5 = keycards[4]; s1.card6 = keycards[5];
-        s1.Scp714Slot = scp714; s1.Scp1123Slot = cup; s1.medic = medkit; s1.water = water; s1.Scp500Slot = scp500;
-        s1.lang = lang;
-        s1.impact = Clip("impact"); s1.drink = Clip("drink"); s1.MedSound = Clip("MedSound");
-        s1.stats = st;
-        s1.mind = mind;
-        var slot2 = Obj("slot2");
-        slot2.AddComponent<AudioSource>();
-        var s2 = slot2.AddComponent<DROP2>();
-        s2.lib = lib;
-        s2.card1 = keycards[0]; s2.card2 = keycards[1]; s2.card3 = keycards[2];
-        s2.card4 = keycards[3]; s2.card5 = keycards[4]; s2.card6 = keycards[5];
-        s2.Scp714Slot = scp714; s2.Scp1123Slot = cup; s2.medic = medkit; s2.water = water; s2.Scp500Slot = scp500;
-        s2.lang = lang;
-        s2.impact = Clip("impact"); s2.drink = Clip("drink"); s2.MedSound = Clip("MedSound");
-        s2.stats = st;
-        s2.mind = mind;
+        // The three slot buttons; slots 1 and 2 take the same items under the same field names.
+        void Slot<T>(string name) where T : Component, new()
+        {
+            var o = Obj(name);
+            o.AddComponent<AudioSource>();
+            dynamic h = o.AddComponent<T>();
+            h.lib = lib;
+            h.card1 = keycards[0]; h.card2 = keycards[1]; h.card3 = keycards[2];
+            h.card4 = keycards[3]; h.card5 = keycards[4]; h.card6 = keycards[5];
+            h.Scp714Slot = scp714; h.Scp1123Slot = cup; h.medic = medkit; h.water = water; h.Scp500Slot = scp500;
+            h.lang = lang;
+            h.impact = Clip("impact"); h.drink = Clip("drink"); h.MedSound = Clip("MedSound");
+            h.stats = st;
+            h.mind = mind;
+        }
+        Slot<ItemSlot1Handler>("slot1");
+        Slot<DROP2>("slot2");
         var slot3 = Obj("slot3");
         slot3.AddComponent<AudioSource>();
         var s3 = slot3.AddComponent<drop3>();
@@ -382,7 +370,7 @@ public static class Scene
         death.Scp173Items = saves[18]; death.Scp106Items = saves[19]; death.Scp049Items = saves[20];
         death.stats = st;
         death.posl = guardStartL; death.posr = guardStartR;
-        death.MtfLeft = guardL.transform; death.MtfRight = guardR.transform;
+        death.MtfLeft = gl.transform; death.MtfRight = gr.transform;
         death.TeleportRef = tp;
         death.FollowerRef = fol;
         death.OldManRef = old;
@@ -432,7 +420,7 @@ public static class Scene
         es.panel1 = Obj("endPanel1"); es.panel2 = Obj("endPanel2"); es.panel3 = Obj("endPanel3");
         es.panel4 = Obj("endPanel4"); es.panel5 = Obj("endPanel5");
         es.posl = guardStartL; es.posr = guardStartR;
-        es.mtfLeft = guardL.transform; es.mtfRight = guardR.transform;
+        es.mtfLeft = gl.transform; es.mtfRight = gr.transform;
         es.scp079Ai = scp079;
         es.rdcController = rdc;
         EndCurtain Curtain(string name)
