@@ -472,6 +472,11 @@ public static class Scene
         guide.guide3 = Obj("guide3");
         guide.click = Obj("guideClick");
 
+        // Script order: the end screen's Update runs after the menu's, so what it switches off
+        // stays off while it is up.
+        Engine.objects.Remove(es.gameObject);
+        Engine.objects.Add(es.gameObject);
+
         // What the scene holds hidden at start; the scene as built is not news to the player.
         foreach (var hidden in new[] { guide.guide1, guide.guide2, guide.guide3, guide.click, menu.settings, bl.BlinkEffect, eff.PainOverlay, eff.RasOverlay, eff.OtrOverlay })
             hidden.SetActive(false);

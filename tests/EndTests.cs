@@ -58,6 +58,9 @@ public class EndTests : SceneTest
         Assert.True(Shown("pathStory11") && !Shown("pathStory21"));
         Assert.True(Shown("endPanel1") && Shown("endVignette"));
         Assert.Equal(0, At("player").x);
+        Frames(100);
+        Assert.False(Shown("light") || Shown("eye"));
+        Assert.False(Get<Scp173Teleporter>("SCP173").isAct || Get<oldman>("SCP106").isAct || Get<follow>("follower").isAct);
 
         Send("endScreen", "ToggleScreen1");
         Assert.True(Get<Animator>("curtain1").GetBool("isCl"));
