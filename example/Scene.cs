@@ -311,7 +311,7 @@ public static class Scene
         var scp714 = Item("scp714");
         var scp178 = Item("scp178");
         itemsSave Save(Transform t) => t.gameObject.AddComponent<itemsSave>();
-        foreach (var (item, typ) in new[] { (nvg, 3), (armor, 4) })
+        foreach (var (item, typ) in new[] { (painkillers, 1), (scp178, 2), (nvg, 3), (armor, 4), (ssuit, 5) })
         {
             item.gameObject.AddComponent<AudioSource>();
             var h = item.gameObject.AddComponent<headup>();

@@ -33,6 +33,13 @@ public class ItemTests : SceneTest
         Frames(1);
         Send("armor", "pickup");
         Assert.Equal(4, Lib.item3);
+
+        Press("slot3", 2);
+        Frames(1);
+        Send("painkillers", "pickup");
+        Assert.Equal(1, Lib.item3);
+        Assert.Equal(0, Heard("painkillers sound impact"));
+        Near(At("nullPos"), At("painkillers"));
     }
 
     [Fact]
