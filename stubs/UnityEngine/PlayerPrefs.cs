@@ -9,7 +9,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         /// <summary>The file the prefs are kept in between starts.</summary>
-        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity-stand-in", "playerprefs.txt");
+        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity-stand-in", "playerprefs.txt");
         static Dictionary<string, int> keys;
 
         static Dictionary<string, int> Keys()
