@@ -47,9 +47,9 @@ using UnityEngine.EventSystems;
         {
             iskl = false;
             Debug.Log("2");
-            // A release at 19 or less is a short press and drops the item. A fired long press has
+            // A release at 20 or less is a short press and drops the item. A fired long press has
             // already left touse at 21, so this release only resets it.
-            if (touse <= 19) isdrop = true;
+            if (touse <= 20) isdrop = true;
             touse = 0;
         }
 

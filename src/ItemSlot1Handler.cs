@@ -48,9 +48,9 @@ using UnityEngine.EventSystems;
         {
             iskl = false;
             Debug.Log("2");
-            // A release with touse at 19 or less counts as a short press and drops the item. After
+            // A release with touse at 20 or less counts as a short press and drops the item. After
             // a long press fires, touse is already 21, so this release only resets it.
-            if (touse <= 19) isdrop = true;
+            if (touse <= 20) isdrop = true;
             touse = 0;
         }
 

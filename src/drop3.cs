@@ -36,7 +36,7 @@ using UnityEngine.EventSystems;
         {
             iskl = false;
             Debug.Log("2");
-            if (touse <= 19) isdrop = true;
+            if (touse <= 20) isdrop = true;
             touse = 0;
         }
 
