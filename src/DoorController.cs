@@ -64,7 +64,7 @@ public class DoorController : MonoBehaviour
 
         MainCamera = GameObject.Find("Main Camera");
         // This local shadows the lang field, so the inspector value is ignored here.
-        LanguageSettings lang = (LanguageSettings)MainCamera.GetComponent(typeof(LanguageSettings));
+        LanguageSettings lang = MainCamera.GetComponent<LanguageSettings>();
         if (PlaceRef.num == num)
         {
             if (dist.Distance <= 4)

@@ -1,5 +1,4 @@
 // Stand-in of the Unity engine: objects, components and the scene's object list.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -62,7 +61,6 @@ namespace UnityEngine
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T AddComponent<T>() where T : Component, new()
