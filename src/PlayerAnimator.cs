@@ -12,8 +12,7 @@ public class PlayerAnimator : MonoBehaviour
     }
     void Update()
     {
-      bool f=true;
-        if (Player.go1 == f & Player.go2 == false)
+        if (Player.go1 == true & Player.go2 == false)
         {
           GetComponent<Animator>().SetBool("go1", true);
           GetComponent<Animator>().SetBool("go2", false);
@@ -23,7 +22,7 @@ public class PlayerAnimator : MonoBehaviour
           GetComponent<Animator>().SetBool("go1", false);
           GetComponent<Animator>().SetBool("go2", false);
         }
-        if (Player.go2 == f & Player.go1 == false)
+        if (Player.go2 == true & Player.go1 == false)
         {
           GetComponent<Animator>().SetBool("go2", true);
           GetComponent<Animator>().SetBool("go1", false);
