@@ -73,8 +73,8 @@ public class MtfLeftGuard : MonoBehaviour
             {
               GetComponent<Animator>().SetBool("isCl", false);
               speed = 1;
-              Vector3 current = (d2s.position - this.transform.position).normalized;
-              this.transform.Translate(current * speed * Time.deltaTime);
+              Vector3 direction = (d2s.position - this.transform.position).normalized;
+              this.transform.Translate(direction * speed * Time.deltaTime);
             }
           }else if (disr > 3.2 && disr < 4.5)
           {

@@ -75,8 +75,8 @@ public class MtfRightGuard : MonoBehaviour
               if (dis > 1)
               {
                 GetComponent<Animator>().SetBool("isCl", false);
-                Vector3 current = (d25.position - this.transform.position).normalized;
-                this.transform.Translate(current * speed * Time.deltaTime);
+                Vector3 direction = (d25.position - this.transform.position).normalized;
+                this.transform.Translate(direction * speed * Time.deltaTime);
 
               }else
               {

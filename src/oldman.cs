@@ -181,8 +181,8 @@ public class oldman : MonoBehaviour
                   audio.PlayOneShot(impact, 0.7f);
                   anim.true106();
                 }
-                Vector3 current = (target.transform.position - this.transform.position).normalized;
-                this.transform.Translate(current * speed * Time.deltaTime);
+                Vector3 direction = (target.transform.position - this.transform.position).normalized;
+                this.transform.Translate(direction * speed * Time.deltaTime);
               }
             }
           }
